@@ -1,0 +1,14 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public class Detach : MonoBehaviour
+{
+	public void c()
+	{
+		particleEmitter.emit = false;
+		// Unparented so the smoke stays where it is when the parent is destroyed.
+		transform.parent = null;
+	}
+}
