@@ -13,6 +13,8 @@ public partial class FadeDecal: MonoBehaviour
 	public float timeUntilDestroy = 10f;
 	//threshold of transparence until the object deletes itself
 	public float clearThreshold = 0.1f;
+	//0 while waiting, 1 while fading
+	int state = 0;
 
 	// Update is called once per frame
 	void Update ()

@@ -3,12 +3,6 @@ using System.Collections;
 
 public partial class MoveEnemy : MonoBehaviour
 {
-	//the force that gets applied for the enemy truck
-	public float targetForceTruck = 50f;
-	//the force that gets applied for the enemy tank
-	public float targetForceTank = 50f;
-	//bool to show if its a tank or not
-	public bool isTank = true;
 	//link to the script that delects if this gameobject is touching the ground
 	public WheelsTouch myWheelsTouch;
 

@@ -2,6 +2,13 @@ using UnityEngine;
 
 public partial class WheelsTouch : MonoBehaviour
 {
+	//the wheel colliders and the level collider they touch, set in the level
+	public Collider frontRoller;
+	public Collider backRoller;
+	public Collider theLevel;
+	//set when a wheel touches the level, cleared by MoveEnemy
+	public bool isTouching = false;
+
 	/// <summary>
 	/// Each collider pair can show up from either side, so both orders of this and other collider
 	/// are checked.

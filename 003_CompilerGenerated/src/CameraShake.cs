@@ -38,9 +38,12 @@ public class CameraShake : MonoBehaviour
 		
 	public IEnumerator doShake()
 	{
-		shake = true;
-		// The shake lasts 0.1 seconds.
-		yield return new WaitForSeconds(.1f);
-		shake = false;
+		// The compiled body: the shake lasts 0.5 seconds.
+		return new CompilerGenerated.doShake___generator5(this).GetEnumerator();
+	}
+
+	public void ___shake(bool value)
+	{
+		shake = value;
 	}
 }

@@ -33,17 +33,32 @@ public class EditName : MonoBehaviour
 		}
 	}
 		
+	/// <summary>
+	/// Runs the compiled edit loop: typed characters, Backspace, the length cap and Enter.
+	/// </summary>
 	public IEnumerator EditCoroutine()
 	{
-		// Waits one frame before copying the text and notifying listeners.
-		yield return null;
-		guiText.text = (string)inputText;
-		NotifyEdit();
+		return new CompilerGenerated.EditCoroutine___generator1(this).GetEnumerator();
 	}
 		
 	public void SubmitName()
 	{
 		guiText.text = (string)inputText;
 		NotifyEdit();
+	}
+
+	public object ___inputText()
+	{
+		return inputText;
+	}
+
+	public void ___inputText(object value)
+	{
+		inputText = value;
+	}
+
+	public int ___maxLength()
+	{
+		return maxLength;
 	}
 }

@@ -35,13 +35,8 @@ public class Explosion : MonoBehaviour
 	}
 	
 	public IEnumerator ApplyForce(Rigidbody body) {
-		
-		
-		// A zero radius skips the push.
-		if(explosionRadius != 0)
-		body.AddExplosionForce(100.0f, transform.position, explosionRadius, 3.0f, ForceMode.Impulse);
-		
-		yield return 0;
+		// The compiled body pushes with explosionPower for half a second.
+		return new CompilerGenerated.ApplyForce___generator7(body, this).GetEnumerator();
 	}
 	
 	public void OnDrawGizmosSelected()

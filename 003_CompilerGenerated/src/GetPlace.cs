@@ -28,9 +28,7 @@ public class GetPlace : MonoBehaviour
 
 	public IEnumerator getPlace()
 	{
-		WWW www = new WWW("http://scores.example:8080/myServer/getPlace.jsp/");
-		yield return www;
-		// The reply is read into a local only and is not used after this.
-		string playerPlace = www.text;
+		// The compiled body shows the place and opens the name entry.
+		return new CompilerGenerated.getPlace___generator4(this).GetEnumerator();
 	}
 }

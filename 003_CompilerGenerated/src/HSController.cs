@@ -50,30 +50,13 @@ public class HSController : MonoBehaviour
 			
 	public IEnumerator postScore(object name)
 	{
-		GameObject scoreObject = GameObject.FindGameObjectWithTag("Score");
-		Score currentScore = (Score)scoreObject.GetComponent(typeof(Score));
-		WWWForm form = new WWWForm();
-		form.AddField("name", (string)name);
-		form.AddField("score", currentScore.score.ToString());
-		
-		WWW www = new WWW("http://scores.example:8080/myServer/postPOST.jsp", form);
-		yield return www;
-		// The list is fetched again after posting so it includes the new entry.
-		StartCoroutine("getScores");
+		// The compiled body posts through UtilitiesPlugin, then fetches the list again.
+		return new CompilerGenerated.postScore___generator2(name, this).GetEnumerator();
 	}
 		
 	public IEnumerator getScores()
 	{
-		WWW www = new WWW("http://scores.example:8080/myServer/getScoreList.jsp?minimal=1");
-		yield return www;
-		scoresTable.text = www.text;
-		// The server sends the literal "null" when it has no list.
-		if (www.text != "null")
-		{
-			string http = www.text;
-			// Drops the first 74 characters; a reply shorter than that throws.
-			nameTable.text = http.Substring(74);
-		}
+		return new CompilerGenerated.getScores___generator3(this).GetEnumerator();
 	}
 
 	public void nameWindowOK()

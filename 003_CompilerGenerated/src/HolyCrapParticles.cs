@@ -27,10 +27,9 @@ public class HolyCrapParticles : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The time argument is not used; emission stops after half a second in both branches.
+	/// Emission stops after the time argument, in seconds.
 	/// </summary>
 	public IEnumerator stopEmit(object time){
-		yield return new WaitForSeconds(0.5f);
-		particleEmitter.emit = false;
+		return new CompilerGenerated.stopEmit___generator6(time, this).GetEnumerator();
 	}
 }

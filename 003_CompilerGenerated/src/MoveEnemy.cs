@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class MoveEnemy : MonoBehaviour
+public partial class MoveEnemy : MonoBehaviour
 {
 	public bool isTank = false;
 	public bool isGrounded = false;

@@ -29,8 +29,8 @@ public class ProjectileHit : MonoBehaviour
 	
 	
 		Instantiate( explosion, transform.position, transform.rotation );
-		// Detach is sent to children before the rocket is destroyed.
-		BroadcastMessage("Detach");
+		// The Detach component's c() is sent to children before the rocket is destroyed.
+		BroadcastMessage("c");
 		Destroy(gameObject);
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class WheelsTouch : MonoBehaviour
+public partial class WheelsTouch : MonoBehaviour
 {
 	private Transform parentObject;
 	private MoveEnemy moveEnemy;

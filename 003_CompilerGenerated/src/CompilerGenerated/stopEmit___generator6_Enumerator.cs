@@ -28,7 +28,7 @@ namespace CompilerGenerated
 			switch (_state)
 			{
 			case 0:
-				// Throws if the boxed time is not a single-precision float.
+				// UnboxSingle converts any boxed number, so the int 0 passed at low quality works.
 				return Yield(1, new WaitForSeconds(RuntimeServices.UnboxSingle(time)));
 			case 1:
 				particles.particleEmitter.emit = false;
