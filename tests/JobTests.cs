@@ -115,29 +115,17 @@ public class JobTests : Play
 		Assert.False(drive);
 	}
 
-	// Stops a visible tank in its tracks, so that a rocket aimed at it hits.
-	protected static EnemyHit StillTank()
-	{
-		Camera camera = Camera.main;
-		EnemyHit tank = All<EnemyHit>().First(v => v.isTank && camera.WorldToScreenPoint(v.transform.position).x > 100
-			&& camera.WorldToScreenPoint(v.transform.position).x < 924);
-		All<MoveEnemy>().First(m => m.transform.parent == tank.transform).enabled = false;
-		tank.rigidbody.velocity = Vector3.zero;
-		return tank;
-	}
-
 	[Fact]
 	public void RocketKillsATankAndLeavesExplosionDecalAndSmoke()
 	{
 		ToRound();
-		Do("wait 12");
-		EnemyHit tank = StillTank();
+		GameObject tank = Place(Quiet().tank, -60, 200, 0);
+		All<MoveEnemy>().First(m => m.transform.parent == tank.transform).enabled = false;
 		Vector3 aim = Camera.main.WorldToScreenPoint(tank.transform.position + new Vector3(0, 5, 0));
-		Do("mouse " + aim.x + " " + aim.y, "click");
-		Do("wait 3");
+		Do("wait 0.5", "mouse " + aim.x + " " + aim.y, "click", "wait 3");
 		Assert.False(tank);
 		Assert.Contains(All<DestroyDeadEnemy>(), w => w.gameObject.name == "Dead Tank(Clone)");
-		Assert.True(Find<Score>("Score").score >= 250);
+		Assert.Equal(250, Find<Score>("Score").score);
 		Assert.NotEmpty(All<Explosion>());
 		FadeDecal decal = Assert.Single(All<FadeDecal>());
 		Assert.Contains(All<Detach>(), smoke => smoke.transform.parent == null && !smoke.particleEmitter.emit);

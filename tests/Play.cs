@@ -64,6 +64,25 @@ public abstract class Play : IDisposable
 		return Do("click", "over New Game", "click", "over");
 	}
 
+	// Stops the spawners, so that only the vehicles that a test places drive.
+	protected static EnemyAI Quiet()
+	{
+		foreach (SpawnPoint spawn in All<SpawnPoint>())
+		{
+			spawn.enabled = false;
+		}
+		EnemyAI ai = Find<EnemyAI>("EnemyAI");
+		ai.enabled = false;
+		return ai;
+	}
+
+	protected static GameObject Place(GameObject prefab, float x, float z, float speed)
+	{
+		GameObject vehicle = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, 30, z), Quaternion.identity);
+		vehicle.rigidbody.velocity = new Vector3(speed, 0, 0);
+		return vehicle;
+	}
+
 	protected static T Find<T>(string name) where T : Component
 	{
 		return (T)GameObject.Find(name).GetComponent(typeof(T));
