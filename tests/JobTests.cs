@@ -207,6 +207,7 @@ public class JobTests : Play
 		Assert.Contains("Scores: 300", table);
 		Assert.DoesNotContain("Place:", table);
 		Assert.Equal(0, Find<Score>("Score").score);
+		Assert.Contains("\n  OK: OK", table);
 		EndRound(500);
 		Assert.Contains("Place: You placed 1st!", Last(Do("wait 0.02")));
 		Do("type Bob", "over Name OK", "click", "wait 0.2");

@@ -45,6 +45,9 @@ public class HSController : MonoBehaviour
 		{
 			StartCoroutine("postScore", guiText.text);
 			Destroy((UnityEngine.Object)currentWindow);
+			// Enter submits without the window's OK, so the main OK comes back here too.
+			HSOKButton hsOKButton = (HSOKButton)GameObject.FindGameObjectWithTag("MainOKButton").GetComponent(typeof(HSOKButton));
+			hsOKButton.setButtonFunctionOn();
 		}
 	}
 			
