@@ -18,6 +18,6 @@ public partial class UtilitiesPlugin: MonoBehaviour {
     /// The query string that the score server's deobfuscate101.rb reads.
     /// </summary>
     private static string plugin_regExURL() {
-        return "name=" + Uri.EscapeDataString(defaultName) + "&score=" + Uri.EscapeDataString(scoreCounter);
+        return "name=" + Uri.EscapeDataString(defaultName) + "&score=" + scoreCounter;
     }
 }
