@@ -141,22 +141,22 @@ public static class Levels
 		Collider ground = Box(Make("Ground", null, -60, -46, 190, "Level"), 1000, 100, 1000);
 		GameObject dial = Make("Combo Dial");
 		Add<GUITexture>(dial);
-		GameObject holyCrap = Make("Holy Crap");
-		Add<ParticleEmitter>(holyCrap).emit = false;
+		GameObject holyCrap = Particles(Make("Holy Crap", null, -60, 0, 190));
+		((ParticleEmitter)holyCrap.GetComponent(typeof(ParticleEmitter))).emit = false;
 		DamageController damage = Add<DamageController>(Make("Combo"));
 		damage.comboDial = dial.transform;
 		damage.cameras = shake;
 		damage.holyCrapParticles = Add<HolyCrapParticles>(holyCrap);
 		damage.holyCrapParticles.time = 1;
 		Add<GameTime>(Text("Timer", "120"));
-		GameObject openFire = GameObject.CreatePrefab("Open Fire");
-		Add<GUIText>(openFire).text = "Open Fire!";
+		GameObject openFire = GameObject.CreatePrefab("Fire Text");
+		Add<GUIText>(openFire).text = "Fire!";
 		Add<a>(openFire);
 		GameObject ready = Text("Ready", "Ready");
 		Add<ready>(ready).openFireText = openFire;
 		// The intro animations leave both texts at full size.
 		ready.transform.localScale = openFire.transform.localScale = new Vector3(30, 30, 30);
-		Add<Weather>(Particles(Make("Weather")));
+		Add<Weather>(Particles(Make("Weather", null, -60, 0, 190)));
 
 		GameObject boxExplosion = Particles(GameObject.CreatePrefab("Truck Explosion"));
 		Add<StopParticleEmit>(boxExplosion);

@@ -88,7 +88,7 @@ public static class Program
 		return true;
 	}
 
-	// The level, each active GUIText, and each object the main camera sees with its screen pixel.
+	// The level, each active GUIText and GUITexture, and each object the main camera sees with its screen pixel.
 	private static void Print()
 	{
 		Console.WriteLine("Level " + Application.loadedLevel);
@@ -97,10 +97,18 @@ public static class Program
 			Color c = t.material.color;
 			Console.WriteLine("  " + t.gameObject.name + ": " + t.text.Replace("\n", " | ") + (c.r == 1 && c.g == 0 && c.b == 0 ? "  (red)" : ""));
 		}
+		foreach (GUITexture t in UnityEngine.Object.FindSceneObjectsOfType(typeof(GUITexture)).Cast<GUITexture>().Where(t => t.enabled))
+		{
+			Vector3 p = t.transform.position;
+			Quaternion q = t.transform.rotation;
+			int turned = (int)Math.Round(2 * Math.Atan2(q.z, q.w) * 180 / Math.PI);
+			Console.WriteLine("  " + t.gameObject.name + ": texture at " + (int)(p.x * Screen.width) + " " + (int)(p.y * Screen.height) + (turned != 0 ? " turned " + turned : ""));
+		}
 		Camera camera = Camera.main;
 		if (camera != null)
 		{
-			foreach (Renderer r in UnityEngine.Object.FindSceneObjectsOfType(typeof(Renderer)).Cast<Renderer>().Where(r => r.isVisible))
+			// A particle object shows only while it emits.
+			foreach (Renderer r in UnityEngine.Object.FindSceneObjectsOfType(typeof(Renderer)).Cast<Renderer>().Where(r => r.isVisible && !(r.particleEmitter is ParticleEmitter { emit: false })))
 			{
 				Vector3 p = camera.WorldToScreenPoint(r.transform.position);
 				Console.WriteLine("  seen: " + r.gameObject.name + " at " + (int)p.x + " " + (int)p.y);

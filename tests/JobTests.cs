@@ -34,9 +34,7 @@ public class JobTests : Play
 		Assert.Contains("High: High  (red)", over);
 		Assert.Contains("Scores: Scores  (red)", over);
 		Assert.DoesNotContain("(red)", Last(Do("over")));
-		Do("mouse 300 200");
-		Vector3 cursor = GameObject.Find("Cursor").transform.position;
-		Assert.Equal(300f / 1024, cursor.x, 3);
+		Assert.Contains("Cursor: texture at 300 200", Last(Do("mouse 300 200")));
 		Assert.Contains("Level 2", Last(Do("over New Game", "click")));
 		Assert.False(music.isPlaying);
 		Assert.Contains("The game has quit.", Do("key left cmd,q"));
@@ -143,7 +141,7 @@ public class JobTests : Play
 		DamageController damage = Find<DamageController>("Combo");
 		Score score = Find<Score>("Score");
 		damage.KillTank();
-		Do("wait 0.02");
+		Assert.Contains("Combo Dial: texture at 0 0 turned 45", Last(Do("wait 0.02")));
 		Assert.Equal(3, damage.modifier);
 		damage.KillTruck();
 		Assert.Equal(550, score.score);
@@ -155,10 +153,9 @@ public class JobTests : Play
 		damage.KillTank();
 		Do("wait 0.02");
 		Assert.Equal(6, damage.modifier);
-		Do("wait 0.02");
+		Assert.Contains("seen: Holy Crap", Last(Do("wait 0.02")));
 		Assert.NotEqual(Vector3.zero, GameObject.Find("Camera Rig").transform.position);
-		Assert.True(GameObject.Find("Holy Crap").GetComponent(typeof(ParticleEmitter)) is ParticleEmitter { emit: true });
-		Do("wait 1");
+		Assert.DoesNotContain("seen: Holy Crap", Last(Do("wait 1")));
 		Assert.Equal(Vector3.zero, GameObject.Find("Camera Rig").transform.position);
 		Do("key s");
 		Assert.NotEqual(Vector3.zero, GameObject.Find("Camera Rig").transform.position);
@@ -167,18 +164,20 @@ public class JobTests : Play
 	[Fact]
 	public void RoundCountsDownFromReadyToTheHighScores()
 	{
-		Assert.Contains("Ready: Ready", Last(ToRound()));
-		Assert.Null(GameObject.Find("Weather"));
+		string ready = Last(ToRound());
+		Assert.Contains("Ready: Ready", ready);
+		Assert.DoesNotContain("seen: Weather", ready);
 		string fire = Last(Do("wait 2.5"));
-		Assert.Contains("Open Fire(Clone): Open Fire!", fire);
+		Assert.Contains("Fire Text(Clone): Fire!", fire);
 		Assert.Contains("Timer: 117", fire);
 		Assert.Contains("Score: 0", fire);
-		Assert.DoesNotContain("Open Fire", Last(Do("wait 2")));
+		Assert.DoesNotContain("Fire Text", Last(Do("wait 2")));
 		Find<Score>("Score").score = 100;
 		Assert.Contains("Level 1", Last(Do("key escape")));
 		Assert.DoesNotContain("Score:", Last(Do("wait 0.02")));
 		Assert.Equal(0, Find<Score>("Score").score);
-		Do("over New Game", "click", "over");
+		PlayerPrefs.SetInt("weather", 1);
+		Assert.Contains("seen: Weather", Last(Do("over New Game", "click", "over")));
 		Assert.Contains("Level 2", Last(Do("wait 119.9")));
 		Assert.Contains("Level 3", Last(Do("wait 0.2")));
 		Assert.Equal(2, Find<LevelController>("LevelController").lastLevel());

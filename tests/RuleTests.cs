@@ -176,10 +176,10 @@ public class RuleTests : Play
 		GameObject blast = (GameObject)UnityEngine.Object.Instantiate(rocket.explosion, new Vector3(0, 4, 200), Quaternion.identity);
 		GameObject decal = (GameObject)UnityEngine.Object.Instantiate(rocket.decal, new Vector3(0, 9, 200), Quaternion.identity);
 		Find<DamageController>("Combo").holyCrapParticles.startEmit();
-		Do("wait 0.02");
+		string shown = Last(Do("wait 0.02"));
 		Assert.False(decal);
 		Assert.False(blast.GetComponent(typeof(ParticleEmitter)) is ParticleEmitter { emit: true });
-		Assert.False(GameObject.Find("Holy Crap").GetComponent(typeof(ParticleEmitter)) is ParticleEmitter { emit: true });
+		Assert.DoesNotContain("seen: Holy Crap", shown);
 		Do("wait 1.5");
 		Assert.False(blast);
 	}
