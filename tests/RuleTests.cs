@@ -145,6 +145,11 @@ public class RuleTests : Play
 		Vector3 velocity = move.rigidbody.velocity;
 		Application.Frame();
 		Assert.Equal(velocity, move.rigidbody.velocity);
+		// Two points in one contact share the force.
+		move.myWheelsTouch.isTouching = true;
+		ContactPoint point = new ContactPoint { normal = Vector3.up };
+		move.gameObject.SendMessage("OnCollisionStay", new Collision { contacts = new[] { point, point } }, SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(55 * Time.deltaTime, (move.rigidbody.velocity - velocity).magnitude, 4);
 	}
 
 	[Fact]

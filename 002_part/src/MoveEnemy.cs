@@ -25,11 +25,9 @@ public partial class MoveEnemy : MonoBehaviour
 				//calculate the forces again on how many points there are touching the ground and at what velocity
 				ArrayList contactsTotal = new ArrayList ();
 				//add the points to the arraylist for later use
-				contactsTotal.Add (collisionInfo.contacts);
+				contactsTotal.AddRange (collisionInfo.contacts);
 				//do a calculation for the specific number of contact points
 				int count = contactsTotal.Count;
-				// The list only ever holds the contacts array as one element, so count is 1 and
-				// forcePerPoint equals targetForce.
 				float forcePerPoint = targetForce / count;
 
 				//calculte the percentage the object is rolling
