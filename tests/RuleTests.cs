@@ -170,6 +170,13 @@ public class RuleTests : Play
 		Assert.False(slow[0]);
 		Assert.Equal(200, Find<Score>("Score").score);
 		Assert.Contains(All<DestroyDeadEnemy>(), w => w.gameObject.name == "Dead Truck(Clone)");
+		// Two bodies in one blast are each pushed for the whole half second.
+		GameObject[] pushed = { Place(ai.tank, -300, 150, 0), Place(ai.tank, -300, 170, 0) };
+		UnityEngine.Object.Instantiate(rocket.explosion, new Vector3(-300, 30, 160), Quaternion.identity);
+		Do("wait 0.3");
+		Vector3 velocity = pushed[0].rigidbody.velocity;
+		Do("wait 0.1");
+		Assert.NotEqual(velocity, pushed[0].rigidbody.velocity);
 	}
 
 	[Fact]

@@ -14,8 +14,8 @@ public class EnemyHit : MonoBehaviour
 
 	public float relativeVelocity;
 	
-	private bool isDead = false;
-	private bool isVisible = false;
+	internal bool isDead = false;
+	internal bool isVisible = false;
 	
 	private GameObject newEnemy;
 	
@@ -48,8 +48,11 @@ public class EnemyHit : MonoBehaviour
 			}
 			else if (hit.other.gameObject.tag == "Rocket")
 			{
-				// Only rocket hits score; crashes destroy without points.
-				damageController.KillTank();
+				// Only rocket hits that killSelf carries out score; crashes destroy without points.
+				if (isDead == false && isVisible == true)
+				{
+					damageController.KillTank();
+				}
 				killSelf();
 			}
 		}

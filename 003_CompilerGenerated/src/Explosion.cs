@@ -23,7 +23,9 @@ public class Explosion : MonoBehaviour
 				if(col.rigidbody.gameObject.tag == "Truck")
 				{
 					EnemyHit eHit = (EnemyHit) col.rigidbody.gameObject.GetComponent(typeof(EnemyHit));
-					damageController.KillTruck();
+					// Only a truck that killSelf will kill scores, and only once.
+					if(eHit.isDead == false && eHit.isVisible == true)
+						damageController.KillTruck();
 					
 					eHit.killSelf();
 				}

@@ -21,7 +21,9 @@ public class TankHit : MonoBehaviour
 		}
 		else if(collision.other.gameObject.tag == "Rocket")
 		{
-			damageController.KillTank();
+			// Only a hit that killSelf carries out scores.
+			if(isDead == false && isVisible == true)
+				damageController.KillTank();
 			tHit.killSelf();
 		}
 	}

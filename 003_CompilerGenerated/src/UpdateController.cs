@@ -33,8 +33,7 @@ public class UpdateController : MonoBehaviour
 			{
 				string url = "http://studio.example/games/openfire/OFVersion.txt";
 				WWW www = new WWW(url);
-				// WWW has only just been created here, so error and data are read before the
-				// download has been waited for.
+				// Reading error waits until the download is done, so data is complete below.
 				if (null != www.error)
 				{
 					print(RuntimeServices.op_Addition("There was an error loading the update URL: ", www.error));

@@ -8,7 +8,7 @@ using UnityScript.Lang;
 namespace CompilerGenerated
 {
 	/// <summary>
-	/// Keeps the body to push and the explosion that supplies radius, power and time.
+	/// Keeps the body to push and the explosion that supplies radius and power.
 	/// </summary>
 	[Serializable]
 	[EnumeratorItemType(typeof(WaitForFixedUpdate))]

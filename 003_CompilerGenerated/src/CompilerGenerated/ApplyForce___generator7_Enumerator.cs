@@ -8,8 +8,8 @@ using UnityScript.Lang;
 namespace CompilerGenerated
 {
 	/// <summary>
-	/// Pushes a body away from the explosion every physics step while the explosion time stays
-	/// above zero.
+	/// Pushes a body away from the explosion every physics step while its own time stays above
+	/// zero.
 	/// </summary>
 	[Serializable]
 	internal class ApplyForce___generator7_Enumerator : AbstractGeneratorEnumerator, IEnumerator
@@ -25,6 +25,8 @@ namespace CompilerGenerated
 		internal float rangePercentage;
 		
 		internal float power;
+		
+		internal float time;
 		
 		internal Vector3 force;
 		
@@ -43,18 +45,17 @@ namespace CompilerGenerated
 			switch (_state)
 			{
 			case 0:
-				// Sets a shared 0.5 s countdown on the explosion, so every body's coroutine
-				// subtracts from it.
-				explosion.time = 0.5f;
+				// Each body's coroutine counts down its own 0.5 s.
+				time = 0.5f;
 				break;
 			case 1:
-				explosion.time = explosion.time - Time.deltaTime;
+				time = time - Time.deltaTime;
 				break;
 			default:
 				return false;
 			}
 			// Stops when time runs out or the body has been destroyed.
-			if (explosion.time > 0 && body)
+			if (time > 0 && body)
 			{
 				explosionPosition = explosion.transform.position;
 				bodyPosition = body.transform.position;
@@ -70,7 +71,7 @@ namespace CompilerGenerated
 				rangePercentage = Mathf.Clamp01(rangePercentage);
 				// Power also fades with the remaining time: with 0.25 s left it is half of the
 				// strength at the start.
-				power = rangePercentage * explosion.explosionPower * explosion.time;
+				power = rangePercentage * explosion.explosionPower * time;
 				force = direction * power;
 				body.AddForceAtPosition(force, explosionPosition);
 				return Yield(1, new WaitForFixedUpdate());
