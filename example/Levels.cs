@@ -151,7 +151,7 @@ public static class Levels
 		Add<GameTime>(Text("Timer", "120"));
 		GameObject openFire = GameObject.CreatePrefab("Fire Text");
 		Add<GUIText>(openFire).text = "Fire!";
-		Add<a>(openFire);
+		Add<FireText>(openFire);
 		GameObject ready = Text("Ready", "Ready");
 		Add<ready>(ready).openFireText = openFire;
 		// The intro animations leave both texts at full size.

@@ -42,7 +42,7 @@ public class CameraShake : MonoBehaviour
 		return new CompilerGenerated.doShake___generator5(this).GetEnumerator();
 	}
 
-	public void ___shake(bool value)
+	public void setShake(bool value)
 	{
 		shake = value;
 	}

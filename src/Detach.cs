@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class Detach : MonoBehaviour
 {
-	public void c()
+	public void StopAndDetach()
 	{
 		particleEmitter.emit = false;
 		// Unparented so the smoke stays where it is when the parent is destroyed.

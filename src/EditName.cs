@@ -47,17 +47,17 @@ public class EditName : MonoBehaviour
 		NotifyEdit();
 	}
 
-	public object ___inputText()
+	public object getInputText()
 	{
 		return inputText;
 	}
 
-	public void ___inputText(object value)
+	public void setInputText(object value)
 	{
 		inputText = value;
 	}
 
-	public int ___maxLength()
+	public int getMaxLength()
 	{
 		return maxLength;
 	}

@@ -24,9 +24,9 @@ public class OptionsMenuMouse : MonoBehaviour
 		guiText.material.color = highlightColor;
 		if (Input.GetMouseButtonDown(0))
 		{
-			GameObject gameObject = GameObject.FindGameObjectWithTag("LevelController");
+			GameObject gameController = GameObject.FindGameObjectWithTag("LevelController");
 			// Throws if no object carries the "LevelController" tag or if it lacks that component.
-			LevelController levelController = (LevelController)gameObject.GetComponent(typeof(LevelController));
+			LevelController levelController = (LevelController)gameController.GetComponent(typeof(LevelController));
 			levelController.lastLevel(1);
 			Application.LoadLevel(4);
 		}

@@ -29,8 +29,8 @@ public class ProjectileHit : MonoBehaviour
 	
 	
 		Instantiate( explosion, transform.position, transform.rotation );
-		// The Detach component's c() is sent to children before the rocket is destroyed.
-		BroadcastMessage("c");
+		// The Detach component's StopAndDetach() is sent to children before the rocket is destroyed.
+		BroadcastMessage("StopAndDetach");
 		Destroy(gameObject);
 	}
 }

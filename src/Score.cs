@@ -81,7 +81,7 @@ public class Score : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public string b()
+	public string ScoreText()
 	{
 		return score.ToString();
 	}

@@ -32,8 +32,8 @@ public class ScoreMenuMouse : MonoBehaviour
 		guiText.material.color = highlightColor;
 		if (Input.GetMouseButtonDown(0))
 		{
-			GameObject gameObject = GameObject.FindGameObjectWithTag("LevelController");
-			LevelController levelController = (LevelController)gameObject.GetComponent(typeof(LevelController));
+			GameObject gameController = GameObject.FindGameObjectWithTag("LevelController");
+			LevelController levelController = (LevelController)gameController.GetComponent(typeof(LevelController));
 			// Same handoff as the options entry, but the scene loaded afterwards is 3.
 			levelController.lastLevel(1);
 			Application.LoadLevel(3);

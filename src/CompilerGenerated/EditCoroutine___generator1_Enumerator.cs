@@ -31,7 +31,7 @@ namespace CompilerGenerated
 				// Seeds the edit buffer from the label once, so existing text can be edited
 				// further.
 				nameText = (GUIText)editName.GetComponent(typeof(GUIText));
-				editName.___inputText(nameText.text);
+				editName.setInputText(nameText.text);
 				break;
 			case 1:
 				break;
@@ -47,27 +47,27 @@ namespace CompilerGenerated
 				}
 				else if (c == '\b')
 				{
-					string text = (string)editName.___inputText();
+					string text = (string)editName.getInputText();
 					// Backspace on an empty buffer is ignored instead of throwing.
 					if (text.Length != 0)
 					{
-						editName.___inputText(text.Substring(0, text.Length - 1));
+						editName.setInputText(text.Substring(0, text.Length - 1));
 					}
 				}
 				else if (!char.IsControl(c))
 				{
-					editName.___inputText((string)editName.___inputText() + c);
+					editName.setInputText((string)editName.getInputText() + c);
 				}
 			}
-			string inputText = (string)editName.___inputText();
-			int maxLength = Convert.ToInt32(editName.___maxLength());
+			string inputText = (string)editName.getInputText();
+			int maxLength = Convert.ToInt32(editName.getMaxLength());
 			// Truncating after the loop keeps the limit even when many characters arrive in one
 			// frame.
 			if (inputText.Length > maxLength)
 			{
-				editName.___inputText(inputText.Substring(0, maxLength));
+				editName.setInputText(inputText.Substring(0, maxLength));
 			}
-			nameText.text = (string)editName.___inputText();
+			nameText.text = (string)editName.getInputText();
 			// Yields with state 1 so the next frame resumes without seeding again.
 			return Yield(1, null);
 		}

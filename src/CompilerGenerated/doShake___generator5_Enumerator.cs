@@ -25,11 +25,11 @@ namespace CompilerGenerated
 			switch (_state)
 			{
 			case 0:
-				cameraShake.___shake(true);
+				cameraShake.setShake(true);
 				// Resumes in state 1 once 0.5 seconds have passed.
 				return Yield(1, new WaitForSeconds(0.5f));
 			case 1:
-				cameraShake.___shake(false);
+				cameraShake.setShake(false);
 				Yield(2, null);
 				return false;
 			default:

@@ -44,7 +44,7 @@ namespace CompilerGenerated
 			case 0:
 				scoreObject = GameObject.FindGameObjectWithTag("Score");
 				score = (Score)scoreObject.GetComponent(typeof(Score));
-				myScore = score.b();
+				myScore = score.ScoreText();
 				url = RuntimeServices.op_Addition("http://studio.example/games/openfire/score_backend/getPlace.php?score=", myScore);
 				placeRequest = new WWW(url);
 				// Resumes once the request finishes, in state 1.

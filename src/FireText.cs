@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class a : MonoBehaviour
+public class FireText : MonoBehaviour
 {
 	float totalTime = 2.0f;
 	float timeNow = 0.0f;
