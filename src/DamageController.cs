@@ -129,11 +129,9 @@ public class DamageController : MonoBehaviour
 		{
 			if (didShake == false)
 			{
-				CameraShake camShake = (CameraShake)cameras.GetComponent(typeof(CameraShake));
-				camShake.doCoShake();
+				cameras.doCoShake();
 				
-				HolyCrapParticles hcp = (HolyCrapParticles)holyCrapParticles.GetComponent(typeof(HolyCrapParticles));
-				hcp.startEmit();
+				holyCrapParticles.startEmit();
 				didShake = true;
 			}
 		}

@@ -10,9 +10,7 @@ public class GameTime : MonoBehaviour
 	{
 		gameTimer -= Time.deltaTime;
 		// The displayed value is truncated, so 0.9 seconds left shows as 0.
-		int tmGameTimer = (int) gameTimer;
-		
-		guiText.text = (tmGameTimer).ToString();
+		guiText.text = ((int) gameTimer).ToString();
 		
 		// Scene 3 is loaded with 2 recorded as the last level.
 		if(gameTimer < 0)

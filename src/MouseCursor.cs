@@ -12,7 +12,7 @@ public class MouseCursor : MonoBehaviour
 	/// <summary>
 	/// Read once when the component is created.
 	/// </summary>
-	private int graphicsSetting = (int) PlayerPrefs.GetInt("UnityGraphicsQuality");
+	private int graphicsSetting = PlayerPrefs.GetInt("UnityGraphicsQuality");
 	
 	public void Update()
 	{

@@ -21,9 +21,8 @@ public class ProjectileHit : MonoBehaviour
 			// Raises the decal 5 units above the ground hit point.
 			temp.y = groundHit.point.y + decalZOffset; //push it out a little so it's not fighting with the ground
 			groundHit.point = temp;
-			Vector3 decalPosition = groundHit.point;
 			
-			decalObject.transform.position = decalPosition;
+			decalObject.transform.position = groundHit.point;
 		}	
 		
 	

@@ -11,8 +11,7 @@ public class Score : MonoBehaviour
 	public void TankAddToScore(int modifier)
 	{
 		// A tank is worth 250 per modifier step, so at modifier 6 it adds 1500.
-		int scoreToAdd = 250 * modifier;
-		score += scoreToAdd;
+		score += 250 * modifier;
 		guiText.text = score.ToString();
 		// The plugin gets the same text as the on-screen counter, after every change.
 		UtilitiesPlugin.updateScoreCounter(score.ToString());
@@ -20,8 +19,7 @@ public class Score : MonoBehaviour
 		
 	public void TruckAddToScore(int modifier)
 	{
-		int scoreToAdd = 100 * modifier;
-		score += scoreToAdd;
+		score += 100 * modifier;
 		guiText.text = score.ToString();
 		UtilitiesPlugin.updateScoreCounter(score.ToString());
 	}

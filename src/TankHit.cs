@@ -10,13 +10,12 @@ public class TankHit : MonoBehaviour
 	private bool isVisible = false;
 	
 	public void OnCollisionEnter( object hitMe ){
-		TankHit tHit = this;
 		Collision collision = (Collision) hitMe;
 		if(collision.other.gameObject.tag == "Tank") {
 			// Only collisions faster than 5 units/s along x destroy the tank.
 			if(collision.relativeVelocity.x > 5 || collision.relativeVelocity.x < -5)
 			{
-				tHit.killSelf();	
+				killSelf();	
 			}
 		}
 		else if(collision.other.gameObject.tag == "Rocket")
@@ -24,7 +23,7 @@ public class TankHit : MonoBehaviour
 			// Only a hit that killSelf carries out scores.
 			if(isDead == false && isVisible == true)
 				damageController.KillTank();
-			tHit.killSelf();
+			killSelf();
 		}
 	}
 
@@ -36,9 +35,8 @@ public class TankHit : MonoBehaviour
 		if(isDead == false && isVisible == true)
 		{
 			GameObject dyingTank = (GameObject) Instantiate(deadTank, transform.position, transform.rotation);
-			Vector3 dyingVelocity = gameObject.rigidbody.velocity;
 			// The wreck inherits the tank's velocity so it keeps moving.
-			dyingTank.rigidbody.velocity = dyingVelocity;
+			dyingTank.rigidbody.velocity = gameObject.rigidbody.velocity;
 			
 			Destroy(gameObject);
 			isDead = true;

@@ -10,7 +10,6 @@ public class TruckHit : MonoBehaviour
 	private bool isVisible = false;
 	
 	public void OnCollisionEnter( object hitMe ){
-		TruckHit tHit = this;
 		Collision collision = (Collision) hitMe;
 
 		if(collision.other.gameObject.tag == "Tank" || collision.other.gameObject.tag == "Truck" || collision.other.gameObject.tag == "TruckHit") {
@@ -18,7 +17,7 @@ public class TruckHit : MonoBehaviour
 			// along x.
 			if(collision.relativeVelocity.x > 5 || collision.relativeVelocity.x < -5)
 			{
-				tHit.killSelf();
+				killSelf();
 			}
 		}
 	}
@@ -29,8 +28,7 @@ public class TruckHit : MonoBehaviour
 		if(isDead == false && isVisible == true)
 		{
 			GameObject dyingTruck = (GameObject) Instantiate(deadTruck, transform.position, transform.rotation);
-			Vector3 dyingVelocity = gameObject.rigidbody.velocity;
-			dyingTruck.rigidbody.velocity = dyingVelocity;
+			dyingTruck.rigidbody.velocity = gameObject.rigidbody.velocity;
 			
 			Destroy(gameObject);
 			isDead = true;

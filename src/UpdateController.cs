@@ -24,31 +24,27 @@ public class UpdateController : MonoBehaviour
 
 	public void Awake()
 	{
-		int value = PlayerPrefs.GetInt("connectToInternet");
 		// Makes no request unless the player allowed internet access (value 1).
-		if (value == 1)
+		if (PlayerPrefs.GetInt("connectToInternet") == 1)
 		{
-			int value2 = PlayerPrefs.GetInt("checkedUpdate");
-			if (value2 == 0)
+			if (PlayerPrefs.GetInt("checkedUpdate") == 0)
 			{
 				string url = "http://studio.example/games/openfire/OFVersion.txt";
 				WWW www = new WWW(url);
 				// Reading error waits until the download is done, so data is complete below.
 				if (null != www.error)
 				{
-					print(RuntimeServices.op_Addition("There was an error loading the update URL: ", www.error));
+					print("There was an error loading the update URL: " + www.error);
 				}
 				else
 				{
-					int num;
-					num = default(int);
 					// int.Parse throws if the text is empty or not a plain integer.
-					num = int.Parse(www.data);
-					if (num > version)
+					int onlineVersion = int.Parse(www.data);
+					if (onlineVersion > version)
 					{
 						// The window is stored so the close and open handlers can destroy it
 						// later.
-						currentWindow = (GameObject)Instantiate(window, new Vector3(0, 0.05f * -1, 0), Quaternion.identity);
+						currentWindow = Instantiate(window, new Vector3(0, 0.05f * -1, 0), Quaternion.identity);
 					}
 				}
 			}

@@ -60,7 +60,7 @@ namespace CompilerGenerated
 				}
 			}
 			string inputText = (string)editName.getInputText();
-			int maxLength = Convert.ToInt32(editName.getMaxLength());
+			int maxLength = editName.getMaxLength();
 			// Truncating after the loop keeps the limit even when many characters arrive in one
 			// frame.
 			if (inputText.Length > maxLength)

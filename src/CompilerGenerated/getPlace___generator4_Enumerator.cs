@@ -45,7 +45,7 @@ namespace CompilerGenerated
 				scoreObject = GameObject.FindGameObjectWithTag("Score");
 				score = (Score)scoreObject.GetComponent(typeof(Score));
 				myScore = score.ScoreText();
-				url = RuntimeServices.op_Addition("http://studio.example/games/openfire/score_backend/getPlace.php?score=", myScore);
+				url = "http://studio.example/games/openfire/score_backend/getPlace.php?score=" + myScore;
 				placeRequest = new WWW(url);
 				// Resumes once the request finishes, in state 1.
 				return Yield(1, placeRequest);
@@ -56,13 +56,12 @@ namespace CompilerGenerated
 			}
 			if (null != placeRequest.error)
 			{
-				MonoBehaviour.print(RuntimeServices.op_Addition("There was an error getting the place ", placeRequest.error));
+				MonoBehaviour.print("There was an error getting the place " + placeRequest.error);
 				placeDisplay.guiText.text = "Error Loading place";
 			}
 			else
 			{
 				place = placeRequest.data;
-				placeInt = default(int);
 				// int.Parse throws on a reply that is not a plain integer.
 				placeInt = int.Parse(place);
 				if (placeInt == 1)
@@ -111,7 +110,7 @@ namespace CompilerGenerated
 							suffix = "rd!";
 						}
 					}
-					placeDisplay.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("You placed ", placeInt), suffix);
+					placeDisplay.guiText.text = "You placed " + placeInt + suffix;
 					placeDisplay.nameThingy.active = true;
 					placeDisplay.enterName.active = true;
 				}

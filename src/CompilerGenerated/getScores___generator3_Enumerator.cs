@@ -57,7 +57,7 @@ namespace CompilerGenerated
 			if (null != nameRequest.error || null != scoreRequest.error)
 			{
 				// The error text of a request that succeeded is null and is added as empty text.
-				MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("There was an error getting the high score: ", nameRequest.error), ", "), scoreRequest.error));
+				MonoBehaviour.print("There was an error getting the high score: " + nameRequest.error + ", " + scoreRequest.error);
 				controller.nameTable.text = "Error Loading Scores";
 			}
 			else

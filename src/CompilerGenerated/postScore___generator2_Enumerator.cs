@@ -43,7 +43,7 @@ namespace CompilerGenerated
 				// appended to the base address.
 				UtilitiesPlugin.setDefaultName((string)name);
 				highscoreUrl = "http://studio.example/cgi-bin/deobfuscate101.rb?";
-				highscoreUrl = RuntimeServices.op_Addition(highscoreUrl, UtilitiesPlugin.regExURL());
+				highscoreUrl += UtilitiesPlugin.regExURL();
 				MonoBehaviour.print(highscoreUrl);
 				scorePost = new WWW(highscoreUrl);
 				return Yield(1, scorePost);
@@ -54,7 +54,7 @@ namespace CompilerGenerated
 			}
 			if (null != scorePost.error)
 			{
-				MonoBehaviour.print(RuntimeServices.op_Addition("There was an error posting the high score: ", scorePost.error));
+				MonoBehaviour.print("There was an error posting the high score: " + scorePost.error);
 				controller.nameTable.text = "Error Loading Scores";
 			}
 			else

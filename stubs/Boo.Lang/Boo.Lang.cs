@@ -48,12 +48,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		// A null side adds as empty text.
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
-
 		public static float UnboxSingle(object value)
 		{
 			return Convert.ToSingle(value);
