@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of JOBS.md, played from level 0 through the example.
+// One test a job that the game offers, played from level 0 through the example.
 public class JobTests : Play
 {
 	[Fact]
